@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ComboUI_hundred : MonoBehaviour
+{
+    private Image mainImg;
+    public Sprite[] ComboSprite = new Sprite[10];
+
+    private void Start()
+    {
+        mainImg = this.GetComponent<Image>();
+    }
+
+    private void Update()
+    {
+    }
+
+    public void SetComboNumber(int _num)
+    {
+        mainImg.color = new Color(255f, 255f, 255f, 1f);
+        mainImg.sprite = ComboSprite[_num];
+        mainImg.type = Image.Type.Simple;
+        mainImg.SetNativeSize();
+
+    }
+
+
+
+
+
+
+}

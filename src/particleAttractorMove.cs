@@ -1,0 +1,37 @@
+using UnityEngine;
+
+[RequireComponent(typeof(ParticleSystem))]
+
+public class particleAttractorMove : MonoBehaviour
+{
+
+    ParticleSystem ps;
+    ParticleSystem.Particle[] m_Particles;
+    public Transform target;
+    int numParticlesAlive;
+
+    public float speed = 5f;
+
+    void Start()
+    {
+        ps = GetComponent<ParticleSystem>();
+        if (!GetComponent<Transform>())
+            GetComponent<Transform>();
+    }
+
+    void Update()
+    {
+        m_Particles = new ParticleSystem.Particle[ps.main.maxParticles];
+
+        numParticlesAlive = ps.GetParticles(m_Particles);
+
+        float moveSpeed = speed * Time.deltaTime;
+
+        for (int i = 0; i < numParticlesAlive; i++)
+        {
+            m_Particles[i].position = Vector3.MoveTowards(m_Particles[i].position, target.position, moveSpeed);
+        }
+
+        ps.SetParticles(m_Particles, numParticlesAlive);
+    }
+}
