@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class Boss_Move : MonoBehaviour
 {
-    Boss_Camera boss_Camera;
+    Boss2_Camera boss_Camera;
     Boss_Skill boss_Skill;
     Boss_Effect boss_Eff;
 
@@ -32,7 +32,7 @@ public class Boss_Move : MonoBehaviour
 
     void Start()
     {
-        boss_Camera = FindObjectOfType<Boss_Camera>();
+        boss_Camera = FindObjectOfType<Boss2_Camera>();
         t_camera = boss_Camera.gameObject.GetComponent<Transform>();
     }
 

@@ -27,6 +27,8 @@ public class ComboUI_digit : MonoBehaviour
         {
             hundredImg_Combo.SetComboNumber(_num / 100);
         }
+        ComboText.color = new Color(255f, 255f, 255f, 1f);
+        mainImg.color = new Color(255f, 255f, 255f, 1f);
         mainImg.sprite = ComboSprite[digitNumber];
         mainImg.type = Image.Type.Simple;
         mainImg.SetNativeSize();

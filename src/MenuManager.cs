@@ -122,7 +122,7 @@ public class MenuManager : MonoBehaviour {
         SetGoodsPirce();
     }
 
-    void onDisable()
+    void OnDisable()
     {
         Information_Image.sprite = null;
     }

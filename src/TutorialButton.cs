@@ -75,7 +75,7 @@ public class TutorialButton : MonoBehaviour
       SceneChanger.Call().LoadScene("MainMenu");
    }
 
-   void SetActiveAll(bool bActive=false)
+   void SetActiveAll(bool bActive=true)
    {
       for(int i=0;i<4;i++)
       {

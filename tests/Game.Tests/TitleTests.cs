@@ -1,0 +1,65 @@
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+
+// The start: the title scene goes to the tutorial the first time and to the main menu after.
+public class TitleTests : HostTest
+{
+    static void BuildTitle()
+    {
+        Host.Build(() =>
+        {
+            Add<DataManager>("DataManager");
+            AddSceneChanger();
+            var bgm = new GameObject("BGMManager");
+            bgm.AddComponent<AudioSource>();
+            bgm.AddComponent<BGMManager>();
+            Add<GoogleManager>("Login_Manager");
+            var title = Add<StartSceneManager>("Title_Main");
+            title.anim = title.gameObject.AddComponent<Animator>();
+        });
+    }
+
+    static void TapAndWait()
+    {
+        Step(30);
+        Host.PressMouse(0);
+        for (int frame = 0; frame < 600 && Host.Scene == ""; frame++) Host.Step();
+    }
+
+    [Fact]
+    public void FirstLaunchGoesToTheTutorialThenLaterToTheMainMenu()
+    {
+        BuildTitle();
+        TapAndWait();
+
+        Assert.Equal("Tutorial", Host.Scene);
+        Assert.Equal("Sounds/BGM/BGM_1", BGMManager.Call().AS.clip.name);
+        Assert.Equal(1, PlayerPrefs.GetInt("FirstTutorial"));
+        Assert.True(PlayGames.SignedIn);
+
+        Host.Reset();
+        BuildTitle();
+        TapAndWait();
+
+        Assert.Equal("MainMenu", Host.Scene);
+        Assert.Equal("Sounds/BGM/BGM_2", BGMManager.Call().AS.clip.name);
+        Assert.NotNull(GoogleManager.GetInstance());
+    }
+
+    [Fact]
+    public void TheTitleWaitsTwoSecondsAfterClosingBeforeItLoads()
+    {
+        BuildTitle();
+        Step(2);
+        Host.PressMouse(0);
+        Host.Step();
+        var anim = SceneChanger.Call().anim;
+        Assert.Contains("Close", anim.triggers);
+
+        Host.Run(1.9f);
+        Assert.Equal("", Host.Scene);
+        Host.Run(0.2f);
+        Assert.Equal("Tutorial", Host.Scene);
+    }
+}
