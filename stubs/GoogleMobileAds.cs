@@ -8,6 +8,8 @@ namespace GoogleMobileAds
     {
         public static bool BannerShown { get; private set; }
 
+        internal static void Reset() => BannerShown = false;
+
         public static void ShowBanner() => BannerShown = true;
         public static void HideBanner() => BannerShown = false;
 

@@ -14,6 +14,13 @@ namespace GooglePlayGames
         public static readonly List<string> UnlockedAchievements = new List<string>();
         public static int AchievementsViewOpened { get; private set; }
 
+        internal static void Reset()
+        {
+            SignedIn = false;
+            UnlockedAchievements.Clear();
+            AchievementsViewOpened = 0;
+        }
+
         public static void SignIn(Action<bool> onResult)
         {
             SignedIn = true;

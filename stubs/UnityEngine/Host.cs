@@ -71,6 +71,8 @@ namespace UnityEngine
             pendingScene = null; Scene = ""; suspend = 0; SceneBuilders.Clear();
             Time.Reset(); Input.Reset(); Screen.Reset(); Resources.Reset();
             AudioListener.pause = false;
+            GooglePlayGames.PlayGames.Reset();
+            GoogleMobileAds.AdNetwork.Reset();
         }
 
         public static void Run(float seconds, float deltaTime = 1f / 60f)

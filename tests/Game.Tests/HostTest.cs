@@ -81,6 +81,7 @@ public abstract class HostTest : IDisposable
             Add<GoogleManager>("Login_Manager").AchievementID = new[] { "theme1", "theme2", "theme3", "theme4", "theme5" };
         });
         Host.Step();
+        GooglePlayGames.PlayGames.SignIn(signedIn => { });   // as the title signs in
     }
 
     protected static SceneChanger AddSceneChanger()

@@ -1,0 +1,105 @@
+using GooglePlayGames;
+using UnityEngine;
+using Xunit;
+
+// Stage play: colours, combo, hearts, death and the result.
+public class StageTests : StageTest
+{
+    [Fact]
+    public void ColourHitsBuildTheComboAndAWrongColourCostsAHeartAndBreaksIt()
+    {
+        BuildStage(1, 1);
+        Assert.Equal(new[] { "Stage Clear", "Combo 25 or more", "3 or less hit" },
+            new[] { Game.tStageInfo[2].text, Game.tStageInfo[3].text, Game.tStageInfo[4].text });
+        Assert.Equal(3, System.Array.FindAll(Hearts, h => h.activeSelf).Length);
+
+        Hold(KeyCode.A);
+        Touch("OnTriggerEnter2D", Block("Red"));
+        Touch("OnTriggerEnter2D", Block("Red"));
+        Assert.Equal(2, Game.iCombo);
+        Assert.Equal(2, Score.iMaxCombo);
+        Assert.Equal("Combo_2", Game.ComboUI.GetComponent<UnityEngine.UI.Image>().sprite.name);
+
+        Host.Release(KeyCode.A);
+        Host.Step();
+        Touch("OnTriggerStay2D", Block("Red"));
+        Assert.Equal(1, Player.iLife);
+        Assert.Equal(2, System.Array.FindAll(Hearts, h => h.activeSelf).Length);
+        Assert.Equal(0, Game.iCombo);
+        Assert.Equal(0f, Game.ComboUI.GetComponent<UnityEngine.UI.Image>().color.a);
+
+        // Unbeatable for a second after a hit.
+        Touch("OnTriggerStay2D", Block("Black"));
+        Assert.Equal(1, Player.iLife);
+        Host.Run(1.1f);
+        Touch("OnTriggerStay2D", Block("Black"));
+        Assert.Equal(0, Player.iLife);
+
+        // The combo shows again after the break.
+        Hold(KeyCode.S);
+        Touch("OnTriggerEnter2D", Block("Blue"));
+        Assert.Equal(1f, Game.ComboUI.GetComponent<UnityEngine.UI.Image>().color.a);
+        Assert.Equal(2, Score.iMaxCombo);
+    }
+
+    [Fact]
+    public void TheLastHeartSendsThePlayerBackToTheStartRevivedWithFullHearts()
+    {
+        BuildStage(1, 1);
+        Host.Run(0.5f);
+        Assert.True(Player.transform.position.x > 5, "the player runs");
+
+        for (int hit = 0; hit < 2; hit++)
+        {
+            Touch("OnTriggerStay2D", Block("Black"));
+            Host.Run(1.1f);
+        }
+        Touch("OnTriggerStay2D", Block("Black"));
+        Host.Step();
+
+        Assert.True(Player.gameObject.activeSelf);
+        Assert.True(Player.transform.position.x < 1, "back at the start point");
+        Assert.Equal(Player.iMaxLife, Player.iLife);
+        Assert.Equal(3, System.Array.FindAll(Hearts, h => h.activeSelf).Length);
+        Assert.Equal(1, Score.iDeadCount);
+        Assert.Contains(Game.SE[0], Game.GetComponent<AudioSource>().oneShots);
+    }
+
+    [Fact]
+    public void ReachingTheEndShowsTheResultAndSavesStarsGemsAndTheNextStage()
+    {
+        BuildStage(1, 1);
+        Hold(KeyCode.D);
+        for (int i = 0; i < 3; i++) Touch("OnTriggerEnter2D", Block("Yellow"));
+        Touch("OnTriggerEnter2D", EndPoint);
+
+        Assert.True(Score.isGameOver());
+        Assert.True(ResultCanvas.activeSelf);
+        Assert.Equal("MAX COMBO : 3", Score.tMaxCombo.text);
+        Assert.Equal("Dead : 0", Score.tDeadCount.text);
+        // Cleared, and no more than 3 hits; the combo mission (25) is not met.
+        Assert.Equal(2, PlayerPrefs.GetInt("CurSuccessStage"));
+        Assert.Equal(2, PlayerPrefs.GetInt("STAR"));
+        Assert.Equal(1, PlayerPrefs.GetInt("ColorGem"));
+        Assert.Equal(3, PlayerPrefs.GetInt("0-1Combo"));
+        Assert.Equal(new[] { 1, 0, 1 }, new[] { PlayerPrefs.GetInt("0-1-0Achieve"), PlayerPrefs.GetInt("0-1-1Achieve"), PlayerPrefs.GetInt("0-1-2Achieve") });
+        Assert.Equal("Combo 25 or more", Game.tStageInfo[6].text);
+        Assert.Equal(new[] { "Star_1", "Star_0", "Star_1" },
+            new[] { Game.Mission_Star[3].sprite.name, Game.Mission_Star[4].sprite.name, Game.Mission_Star[5].sprite.name });
+
+        // The player stops and colours no longer count.
+        float x = Player.transform.position.x;
+        Host.Run(0.5f);
+        Assert.Equal(x, Player.transform.position.x, 3);
+        Touch("OnTriggerEnter2D", Block("Yellow"));
+        Assert.Equal(3, Game.iCombo);
+    }
+
+    [Fact]
+    public void ClearingTheLastStageOfAThemeUnlocksItsAchievement()
+    {
+        BuildStage(1, 20);
+        Touch("OnTriggerEnter2D", EndPoint);
+        Assert.Equal(new[] { "theme1" }, PlayGames.UnlockedAchievements);
+    }
+}
