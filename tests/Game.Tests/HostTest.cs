@@ -63,6 +63,10 @@ public abstract class HostTest : IDisposable
         return all;
     }
 
+    // Sets a private [SerializeField] as the Inspector would.
+    protected static void Inspector(object component, string field, object value) =>
+        component.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(component, value);
+
     protected static void Step(int frames = 1)
     {
         for (int i = 0; i < frames; i++) Host.Step();

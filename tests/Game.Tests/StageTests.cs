@@ -102,4 +102,75 @@ public class StageTests : StageTest
         Touch("OnTriggerEnter2D", EndPoint);
         Assert.Equal(new[] { "theme1" }, PlayGames.UnlockedAchievements);
     }
+
+    [Fact]
+    public void GimmicksActOnThePlayerThroughTheGameManager()
+    {
+        BuildStage(1, 1);
+        AudioSource se = Game.GetComponent<AudioSource>();
+        Rigidbody2D body = Player.GetComponent<Rigidbody2D>();
+
+        var door = Block("RedDoor").AddComponent<RedDoor>();
+        door.fForwardPower = 5;
+        door.fUpPower = 40;
+        var plat = Block("BlueJumpingPlat").AddComponent<BlueJumpingPlat>();
+        plat.fForwardPower = 20;
+        plat.fUpPower = 25;
+        var bat = Block("Untagged").AddComponent<BatSurprise>();
+        bat.BatRespawn = new GameObject("BatRespawn").transform;
+        bat.BatRespawn.position = new Vector3(7, 3, 0);
+        PrefabManager.Call().OnlyOnePrefapPack = new[] { Host.Prefab("Bat") };
+        Host.Step();
+
+        // A red door throws back a player who is not red, and lets a red one through.
+        Touch("OnTriggerStay2D", door.gameObject);
+        Assert.Equal(new Vector2(5, 40), body.velocity);
+        body.velocity = Vector2.zero;
+        Hold(KeyCode.A);
+        Touch("OnTriggerStay2D", door.gameObject);
+        Assert.Equal(Vector2.zero, body.velocity);
+
+        // A blue plat launches only a blue player, with the jumping plat's sound.
+        Touch("OnTriggerEnter2D", plat.gameObject);
+        Assert.Equal(Vector2.zero, body.velocity);
+        Host.Release(KeyCode.A);
+        Hold(KeyCode.S);
+        Touch("OnTriggerEnter2D", plat.gameObject);
+        Assert.Equal(new Vector2(0, 25), body.velocity);
+        Assert.Equal(Game.SE[3], se.oneShots[^1]);
+
+        // The bat appears at its respawn point with its sound and is gone a second later.
+        Touch("OnTriggerEnter2D", bat.gameObject);
+        Assert.Equal(Game.SE[6], se.oneShots[^1]);
+        Assert.Equal(new Vector3(7, 3, 0), GameObject.Find("Bat(Clone)").transform.position);
+        Host.Run(1.1f);
+        Assert.Null(GameObject.Find("Bat(Clone)"));
+    }
+
+    [Fact]
+    public void TheFirstStagesHelpPausesThePlayFiveTimesADay()
+    {
+        for (int launch = 1; launch <= 6; launch++)
+        {
+            BuildStage(1, 1);
+            var panel = new GameObject("StageHelp");
+            panel.SetActive(false);
+            var help = panel.AddComponent<Stage_Tutorial_Info>();
+            Inspector(help, "Information_Image", Add<UnityEngine.UI.Image>("HelpImage"));
+            Inspector(help, "t", panel.AddComponent<RectTransform>());
+            panel.SetActive(true);
+            Host.Step();
+            if (launch <= 5)
+            {
+                Assert.Equal(0f, Time.timeScale);
+                Assert.True(help.gameObject.activeSelf);
+                Host.Run(0.5f);   // the panel grows on real time while the game is paused
+                help.Exit();
+                Assert.Equal(1f, Time.timeScale);
+            }
+            Assert.False(help.gameObject.activeSelf);
+            Assert.Equal(System.Math.Min(launch, 5), PlayerPrefs.GetInt("HelpCnt0"));
+            Host.Reset();
+        }
+    }
 }
