@@ -117,6 +117,7 @@ public class MenuManager : MonoBehaviour {
             }
 
             PlayerPrefs.SetInt("FirstSetting", 1);
+            GameInfo.savedata.FirstSetting = 1;
         }
 
         SetGoodsPirce();
