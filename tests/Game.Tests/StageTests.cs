@@ -96,6 +96,23 @@ public class StageTests : StageTest
     }
 
     [Fact]
+    public void AStageWithAllThreeMissionsMetGivesABonusGemOnEveryClear()
+    {
+        for (int run = 1; run <= 2; run++)
+        {
+            BuildStage(1, 1);
+            Hold(KeyCode.A);
+            for (int i = 0; i < 25; i++) Touch("OnTriggerEnter2D", Block("Red"));
+            Touch("OnTriggerEnter2D", EndPoint);
+            Assert.Equal(3, PlayerPrefs.GetInt("STAR"));
+            // The first clear gives a gem for the clear and one for all three; a later clear only the bonus.
+            Assert.Equal(run == 1 ? 2 : 3, PlayerPrefs.GetInt("ColorGem"));
+            Assert.Equal("Star_1", Game.Mission_Star[run == 1 ? 4 : 1].sprite.name);
+            Host.Reset();
+        }
+    }
+
+    [Fact]
     public void ClearingTheLastStageOfAThemeUnlocksItsAchievement()
     {
         BuildStage(1, 20);
