@@ -14,18 +14,9 @@ public class BossTests : StageTest
     Animator bossAnim;
     Transform cam;
 
-    // BuildStage sizes only PrefabManager.AttackEffPrefap, not the ThrowColorWall, ThrowSpear and SnowBall
-    // arrays 3-20 and 5-20 also load: till it does, PrefabManager.Start stops after AttackEff and the next frame starts the rest.
-    void BuildBoss(int theme, Action<GameManager> boss)
-    {
-        Exception e = Record.Exception(() => BuildStage(theme, 20, boss));
-        Assert.True(e == null || e is NullReferenceException && e.StackTrace.Contains("PrefabManager.LoadPrefab"), e?.ToString());
-        Step();
-    }
-
     void BuildGolem(float hp)
     {
-        BuildBoss(3, game =>
+        BuildStage(3, 20, game =>
         {
             var boss = Add<SpriteRenderer>("Golem").gameObject;
             bossAnim = boss.AddComponent<Animator>();
@@ -41,7 +32,7 @@ public class BossTests : StageTest
             golem.Boss_Laser = Add<SpriteRenderer>("Boss_Laser", golem.Boss_Head.transform).gameObject;
             golem.Spr_Laser = Sprites("Laser_", 3);
             golem.Boss_ThreePunch = Off(Child("Boss_ThreePunch", boss.transform));
-                golem.crystal = Prefab<Boss_Crystal>("Crystal");
+            golem.crystal = Prefab<Boss_Crystal>("Crystal");
             golem.crystal.Spr_Crystal = Sprites("Crystal_", 3);
             golem.blackBox = Prefab<Boss_BlackBox>("BlackBox");
             boss.AddComponent<Boss_Move>().GameStartActiveObject = Off(Child("GameStartActiveObject", null));
@@ -57,7 +48,7 @@ public class BossTests : StageTest
 
     void BuildChameleon(float hp)
     {
-        BuildBoss(5, game =>
+        BuildStage(5, 20, game =>
         {
             var boss = Add<SpriteRenderer>("Chameleon").gameObject;
             bossAnim = boss.AddComponent<Animator>();

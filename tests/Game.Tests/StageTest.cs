@@ -67,6 +67,7 @@ public abstract class StageTest : HostTest
             var prefabs = Add<PrefabManager>("PrefabManager");
             prefabs.PixelParticlePrefap = new[] { Host.Prefab("Pixel0"), Host.Prefab("Pixel1"), Host.Prefab("Pixel2"), Host.Prefab("Pixel3"), Host.Prefab("Pixel4") };
             prefabs.AttackEffPrefap = new GameObject[4];
+            prefabs.ThrowColorWallPrefap = prefabs.ThrowSpearPrefap = prefabs.SnowBallPrefap = new GameObject[3];
 
             Child("EndFilter", null).AddComponent<Animator>();
             EndPoint = Add<EndPoint>("EndPoint").gameObject;
