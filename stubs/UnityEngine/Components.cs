@@ -30,7 +30,7 @@ namespace UnityEngine
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
     }
 
-    public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4 }
+    public enum RigidbodyConstraints2D { None = 0, FreezePositionY = 2 }
 
     public class Rigidbody2D : Component
     {

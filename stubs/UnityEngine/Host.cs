@@ -216,7 +216,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float time => (float)elapsed;
         public static int frameCount { get; private set; }
-        public static float realtimeSinceStartup => (float)realtime;
         internal static double timeAsDouble => elapsed;
         internal static double realtimeSinceStartupAsDouble => realtime;
 

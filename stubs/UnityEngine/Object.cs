@@ -145,7 +145,6 @@ namespace UnityEngine
             get => isEnabled;
             set { isEnabled = value; if (this is MonoBehaviour mb && Host.suspend == 0) mb.RefreshState(); }
         }
-        public bool isActiveAndEnabled => isEnabled && gameObject.activeInHierarchy;
     }
 
     public class Transform : Component

@@ -113,6 +113,17 @@ public class StageTests : StageTest
     }
 
     [Fact]
+    public void PausingTheAppSavesTheProgress()
+    {
+        BuildStage(1, 1);
+        GameInfo.savedata.STAR = 9;
+        GameInfo.savedata.ColorGem = 4;
+        GameInfo.savedata.CurSuccessStage = 3;
+        Host.Pause(true);
+        Assert.Equal(new[] { 9, 4, 3 }, new[] { PlayerPrefs.GetInt("STAR"), PlayerPrefs.GetInt("ColorGem"), PlayerPrefs.GetInt("CurSuccessStage") });
+    }
+
+    [Fact]
     public void ClearingTheLastStageOfAThemeUnlocksItsAchievement()
     {
         BuildStage(1, 20);
