@@ -21,6 +21,12 @@ public class AdMobManager : MonoBehaviour
         DontDestroyOnLoad(gameObject);
     }
 
+    // The lobby's banner shows when the menu opens
+    void Start()
+    {
+        ShowBanner();
+    }
+
     void OnDestroy()
     {
         instance = null;

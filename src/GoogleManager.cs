@@ -17,7 +17,7 @@ public class GoogleManager : MonoBehaviour
     [HideInInspector]
     public EventSystem EventSys;            // the scene's EventSystem, off while a cloud call runs
     [HideInInspector]
-    public string ColorGem_ForCallBack;     // where the result of a cloud call is shown
+    public string ColorGem_ForCallBack = "Setting";     // where the result of a cloud call is shown
 
     private const string SaveName = "savedata";
 
@@ -84,6 +84,7 @@ public class GoogleManager : MonoBehaviour
             {
                 GameInfo.savedata = (SaveData)new BinaryFormatter().Deserialize(new MemoryStream(data));
                 SaveToPlayerPrefs(GameInfo.savedata);
+                GameInfo.savedata.DataCall();
                 if (MenuManager.Call() != null)
                 {
                     MenuManager.Call().SetCoin();

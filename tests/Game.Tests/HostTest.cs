@@ -88,6 +88,21 @@ public abstract class HostTest : IDisposable
         GooglePlayGames.PlayGames.SignIn(signedIn => { });   // as the title signs in
     }
 
+    // A stage select's button for a stage, with its three stars.
+    protected static StageSelectButton StageButton(int stage)
+    {
+        var button = new GameObject("Stage" + stage);
+        button.SetActive(false);
+        button.AddComponent<RectTransform>();
+        button.AddComponent<Image>();
+        for (int i = 1; i <= 3; i++) Add<Image>("Star" + i, button.transform);
+        var b = button.AddComponent<StageSelectButton>();
+        (b.StageNum, b.star_Image, b.text) = (stage, new Image[3], Add<Text>("Text"));
+        (b.btn_Spr, b.star_Spr) = (Sprites("StageButton", 7), Sprites("StageStar", 2));
+        button.SetActive(true);
+        return b;
+    }
+
     protected static SceneChanger AddSceneChanger()
     {
         var sc = Add<SceneChanger>("SceneChanger");

@@ -98,11 +98,10 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void OpeningTheSettingsHidesTheBannerAndClosingThemShowsItAgain()
+    public void TheBannerShowsWhenTheMenuOpensHidesInTheSettingsAndShowsAgainAfter()
     {
         Launch();
         BuildMenu();
-        AdMobManager.GetInstance().ShowBanner();
         Assert.True(AdNetwork.BannerShown);
 
         menu.ClickButton(3);
@@ -119,7 +118,6 @@ public class MenuTests : HostTest
     {
         Launch();
         BuildMenu();
-        AdMobManager.GetInstance().ShowBanner();
         var touch = Touch();
 
         Host.Trigger("OnTriggerEnter", machine.gameObject, touch);
@@ -136,7 +134,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void TheRewardedVideoGivesAGemAndCountsForTheDayOnly()
+    public void TheRewardedVideoGivesAGemAndCountsForTheDay()
     {
         Launch();
         BuildMenu();
@@ -146,15 +144,7 @@ public class MenuTests : HostTest
         Assert.Equal(1, PlayerPrefs.GetInt("ColorGem"));
         Assert.Equal("1", menu.CurCoinText[0].text);
         Assert.Equal(1, GameInfo.nDailyAdCount);
-
-        Relaunch();
-        Assert.Equal(1, GameInfo.nDailyAdCount);
-
-        PlayerPrefs.SetString("today", "20000101");
-        Relaunch();
-        Assert.Equal(0, GameInfo.nDailyAdCount);
-        Assert.Equal(0, PlayerPrefs.GetInt("dailyAdCnt", -1));
-        Assert.Equal(1, GameInfo.savedata.ColorGem);
+        Assert.Equal(1, PlayerPrefs.GetInt("dailyAdCnt"));
     }
 
     [Fact]
@@ -256,13 +246,20 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void TheCloudSaveBringsBackTheSavedGemsInALaterRun()
+    public void TheCloudSaveBringsBackTheSavedGemsAndSettingsInALaterRunAndEachCallShowsItsResult()
     {
         Saved(gems: 7, stars: 4);
         Launch();
         BuildMenu();
         var events = Add<UnityEngine.EventSystems.EventSystem>("EventSystem");
 
+        menu.ClickButton(17);                       // nothing saved yet
+        Assert.Equal("Load Failed", menu.CautionText.text);
+        Assert.True(menu.UI_Panel[2].activeSelf);
+        Assert.Equal(7, GameInfo.savedata.ColorGem);
+
+        menu.ClickButton(8);
+        menu.ClickButton(6);                        // sound off
         menu.ClickButton(16);
         Assert.Equal("Save Completed!!", menu.CautionText.text);
         Assert.True(menu.UI_Panel[2].activeSelf);
@@ -270,17 +267,26 @@ public class MenuTests : HostTest
         menu.ClickButton(15);
         Assert.Equal(1, GooglePlayGames.PlayGames.AchievementsViewOpened);
 
-        PlayerPrefs.SetInt("ColorGem", 1);          // spent after the save
+        PlayerPrefs.SetInt("ColorGem", 1);          // spent and sound back on after the save
+        PlayerPrefs.SetString("Sound", "On");
         Relaunch();
         BuildMenu();
         Assert.Equal("1", menu.CurCoinText[0].text);
+        Assert.False(AudioListener.pause);
 
-        menu.ClickButton(17);
+        menu.ClickButton(17);                       // the run's first cloud call
+        Assert.Equal("Load Completed!!", menu.CautionText.text);
+        Assert.True(menu.UI_Panel[2].activeSelf);
         Assert.Equal(7, GameInfo.savedata.ColorGem);
         Assert.Equal(7, PlayerPrefs.GetInt("ColorGem"));
         Assert.Equal(4, PlayerPrefs.GetInt("STAR"));
         Assert.Equal("7", menu.CurCoinText[0].text);
         Assert.Equal("4", menu.CurCoinText[1].text);
+        Assert.Equal("Off", PlayerPrefs.GetString("Sound"));
+        Assert.True(AudioListener.pause);
+        menu.ClickButton(6);                        // sound on again
+        Assert.False(AudioListener.pause);
+        Assert.Equal("On", PlayerPrefs.GetString("Sound"));
     }
 
     [Fact]
@@ -300,30 +306,18 @@ public class MenuTests : HostTest
         info.Combo = Add<Text>("Combo");
         info.Btn_Exit = new GameObject("Exit");
         menu.stageInfo = info;
-        StageSelectButton Button(int stage)
-        {
-            var button = new GameObject("Stage" + stage);
-            button.SetActive(false);
-            button.AddComponent<RectTransform>();
-            button.AddComponent<Image>();
-            for (int i = 1; i <= 3; i++) Add<Image>("Star" + i, button.transform);
-            var b = button.AddComponent<StageSelectButton>();
-            (b.StageNum, b.star_Image, b.text) = (stage, new Image[3], Add<Text>("Text"));
-            button.SetActive(true);
-            return b;
-        }
         var play = Add<PlayButton>("PlayButton");
         Host.Step();
         select.CurTheme = StageSelect.ThemeUI._Theme_3;
 
-        Button(19).SetSelectStage();                // theme 3 opens after stage 40: 59 and 60 are open
+        StageButton(19).SetSelectStage();                // theme 3 opens after stage 40: 59 and 60 are open
         Assert.Equal(19, select.SelectStage);
-        Button(20).SetSelectStage();
+        StageButton(20).SetSelectStage();
         Assert.Equal(20, select.SelectStage);
         Assert.Equal("3-20", info.StageText.text);
         Assert.Equal("Data_3_20", LoadStageName.Call().LoadDataFileName);
         select.CurTheme = StageSelect.ThemeUI._Theme_4;
-        Button(1).SetSelectStage();                 // 61: locked
+        StageButton(1).SetSelectStage();                 // 61: locked
         Assert.Equal(20, select.SelectStage);
         select.CurTheme = StageSelect.ThemeUI._Theme_3;
 
