@@ -119,6 +119,13 @@ public class GameManager : MonoBehaviour {
         ComboUI.ResetNum();
     }
 
+    // Button of the Result : Back to the Stage List of this Theme
+    public void ToStageSelect() {
+        LoadStageName.Call().ToStageSelct_SetTheme = true;
+        BGMManager.Call().PlayBGM(2);
+        SceneChanger.Call().LoadScene("StageSelect");
+    }
+
     // Feedback after Death : Sound Effect
     public void DoFail(int _Index) {
         TrunOnSE(_Index);

@@ -113,6 +113,52 @@ public class StageTests : StageTest
     }
 
     [Fact]
+    public void TheResultsButtonGoesBackToThePlayedThemesStageList()
+    {
+        BuildStage(2, 3);
+        Touch("OnTriggerEnter2D", EndPoint);
+        var themes = new ThemeSelect[2];
+        var list = new StageSelectButton[20];
+        Host.SceneBuilders["StageSelect"] = () =>
+        {
+            AddSceneChanger();
+            Add<StageSelect>("StageSelect");
+            for (int i = 0; i < list.Length; i++) list[i] = StageButton(i + 1);
+            GameObject[] canvas = Objects("Canvas", 5);     // stage list, stage info, theme select, user info, exit
+            canvas[0].SetActive(false);
+            var title = Add<Animator>("Theme_Title");
+            for (int i = 0; i < themes.Length; i++)
+            {
+                var theme = themes[i] = Add<ThemeSelect>("Theme" + (i + 1));
+                theme.themeUI = (ThemeSelect.ThemeUI)i;
+                (theme.stageSelectBg, theme.stageInfoBg, theme.themeSelectBg, theme.Btn_Exit) = (canvas[0], canvas[1], canvas[2], canvas[4]);
+                (theme.Theme_Title, theme.StageButton) = (title.gameObject, list);
+                Inspector(theme, "UserInfo_Panel", canvas[3]);
+            }
+            var menu = Add<MenuManager>("MenuManager");     // starts after the themes, and resets the flag
+            menu.AdMob_Manager = Host.Prefab("AdMob_Manager");
+            menu.AdMob_Manager.AddComponent<AdMobManager>();
+            menu.CurCoinText = Many<UnityEngine.UI.Text>("CurCoinText", 2);
+            menu.GoodsPriceText = Many<UnityEngine.UI.Text>("GoodsPriceText", 5);
+            menu.Information_Image = Add<UnityEngine.UI.Image>("Information_Image");
+        };
+
+        Game.ToStageSelect();
+        Step(2);
+        Assert.Equal("StageSelect", Host.Scene);
+        Assert.Equal("Sounds/BGM/BGM_2", BGMManager.Call().AS.clip.name);
+        Assert.Equal(StageSelect.ThemeUI._Theme_2, Object.FindObjectOfType<StageSelect>().CurTheme);
+        Assert.True(themes[1].stageSelectBg.activeSelf);
+        Assert.False(themes[1].themeSelectBg.activeSelf);
+        Assert.Equal(new[] { "Sewer_On" }, themes[1].Theme_Title.GetComponent<Animator>().triggers);
+        Assert.Equal("2-3", list[2].text.text);
+        Assert.Same(list[2].star_Spr[1], list[2].star_Image[0].sprite);     // cleared just now
+        Assert.Contains("Open", SceneChanger.Call().anim.triggers);
+        Assert.True(MenuManager.Call().bUiSwitch);
+        Assert.False(LoadStageName.Call().ToStageSelct_SetTheme);
+    }
+
+    [Fact]
     public void PausingTheAppSavesTheProgress()
     {
         BuildStage(1, 1);
