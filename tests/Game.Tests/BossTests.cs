@@ -33,6 +33,7 @@ public class BossTests : StageTest
             golem.Spr_Laser = Sprites("Laser_", 3);
             golem.Boss_ThreePunch = Off(Child("Boss_ThreePunch", boss.transform));
             golem.crystal = Prefab<Boss_Crystal>("Crystal");
+            golem.crystal.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
             golem.crystal.Spr_Crystal = Sprites("Crystal_", 3);
             golem.blackBox = Prefab<Boss_BlackBox>("BlackBox");
             boss.AddComponent<Boss_Move>().GameStartActiveObject = Off(Child("GameStartActiveObject", null));
@@ -130,7 +131,17 @@ public class BossTests : StageTest
         golem.StartCoroutine(golem.GroundAttackCoroutine(colour));
         Host.Run(1.2f);
         Assert.Equal(3, Spawned<Boss_Crystal>(colour.ToString()).Count(c => c.GetComponent<SpriteRenderer>().sprite == golem.crystal.Spr_Crystal[(int)colour]));
-        Host.Run(2);
+        // The player reaches the far crystal (+70) in its colour and hurts the Golem; passed, it goes.
+        GameObject far = Spawned<Boss_Crystal>(colour.ToString()).MaxBy(c => c.transform.position.x);
+        while (Player.transform.position.x < far.transform.position.x) Step();
+        Assert.True(far, "the far crystal stands until the player reaches it");
+        KeyCode key = new[] { KeyCode.D, KeyCode.S, KeyCode.A }[(int)colour];
+        Hold(key);
+        Touch("OnTriggerEnter2D", far);
+        Step();
+        Host.Release(key);
+        Assert.Equal(99, golem.BossHpSlider.value);
+        Host.Run(1.1f);
         Assert.Empty(Spawned<Boss_Crystal>(colour.ToString()));
 
         // Earth crush: it drops from the sky, smashes, shakes the camera and raises 25 crystals.
