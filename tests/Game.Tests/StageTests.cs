@@ -159,6 +159,37 @@ public class StageTests : StageTest
     }
 
     [Fact]
+    public void CheatsTakeThePlayerBackToItsCheckPointAndGiveHeartsBack()
+    {
+        BuildStage(1, 1);
+        var cheat = Add<CheatKey>("CheatKey");
+        GameObject checkPoint = Block("CheckPoint");
+        checkPoint.transform.position = new Vector3(40, 2, 0);
+        Touch("OnTriggerEnter2D", checkPoint);
+        void LoseAHeart()
+        {
+            Host.Run(1.1f);                         // past the unbeatable second of the last hit
+            Touch("OnTriggerStay2D", Block("Black"));
+        }
+
+        LoseAHeart();
+        Hold(KeyCode.K);
+        Assert.Equal(new Vector3(40, 2, 0), Player.transform.position);
+        Assert.Equal(2, Player.iLife);
+
+        LoseAHeart();
+        Hold(KeyCode.R);
+        Assert.Equal(2, Player.iLife);
+        Hold(KeyCode.R);                            // at full hearts
+        Assert.Equal(2, Player.iLife);
+
+        LoseAHeart();
+        cheat.gameObject.SendMessage("HeartUp");    // the button
+        Assert.Equal(2, Player.iLife);
+        Assert.Equal(3, System.Array.FindAll(Hearts, h => h.activeSelf).Length);
+    }
+
+    [Fact]
     public void PausingTheAppSavesTheProgress()
     {
         BuildStage(1, 1);

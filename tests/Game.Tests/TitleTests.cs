@@ -62,4 +62,31 @@ public class TitleTests : HostTest
         Host.Run(0.2f);
         Assert.Equal("Tutorial", Host.Scene);
     }
+
+    [Fact]
+    public void ALaunchLoadsTheProgressAndResetsTheDaysCountsOnANewDayOnly()
+    {
+        PlayerPrefs.SetString("today", "20000101");
+        PlayerPrefs.SetInt("dailyAdCnt", 3);
+        PlayerPrefs.SetInt("HelpCnt2", 4);
+        PlayerPrefs.SetInt("ColorGem", 5);
+        PlayerPrefs.SetInt("3Theme_Lock", 1);
+        PlayerPrefs.SetInt("1-2Combo", 7);
+        PlayerPrefs.SetInt("1-2-1Achieve", 1);
+        PlayerPrefs.SetString("Sound", "Off");
+        Launch();
+        Assert.Equal(new[] { 5, 1, 7, 1 }, new[] { GameInfo.savedata.ColorGem, GameInfo.savedata.Lock[1], GameInfo.savedata.Combo[1, 1], GameInfo.savedata.Achieve[1, 1, 1] });
+        Assert.True(AudioListener.pause);
+        string today = System.DateTime.Now.ToString("yyyyMMdd");
+        Assert.Equal(today, GameInfo.dt);
+        Assert.Equal(today, PlayerPrefs.GetString("today", defaultValue: ""));
+        Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { GameInfo.nDailyAdCount, PlayerPrefs.GetInt("dailyAdCnt"), GameInfo.nHelpCnt[2], PlayerPrefs.GetInt("HelpCnt2") });
+
+        PlayerPrefs.SetInt("dailyAdCnt", 2);        // the same day
+        PlayerPrefs.SetInt("HelpCnt2", 3);
+        Host.Reset();
+        Launch();
+        Assert.Equal(2, GameInfo.nDailyAdCount);
+        Assert.Equal(3, GameInfo.nHelpCnt[2]);
+    }
 }

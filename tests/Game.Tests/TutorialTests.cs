@@ -174,6 +174,22 @@ public class TutorialTests : HostTest
     }
 
     [Fact]
+    public void TheCutsceneGoesToTheStageSelectAndTheCreditsToTheMainMenuWithTheMenusMusic()
+    {
+        Launch();
+        foreach (var (name, next) in new[] { ("Cutscene", "StageSelect"), ("credit_alpha", "MainMenu") })
+        {
+            CutScene cut = null;
+            Host.Build(() => cut = Add<CutScene>(name));
+            BGMManager.Call().PlayBGM(11);
+            cut.ToNextScene();                      // the animation's last event
+            Step();
+            Assert.Equal(next, Host.Scene);
+            Assert.Equal("Sounds/BGM/BGM_2", BGMManager.Call().AS.clip.name);
+        }
+    }
+
+    [Fact]
     public void ThePauseButtonsQuitGoesToTheMainMenuWithItsMusic()
     {
         BuildTutorial();
