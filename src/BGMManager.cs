@@ -19,22 +19,26 @@ public class BGMManager : MonoBehaviour
 
     private void Awake()
     {
-        instance = this;
+        if (instance == null) instance = this;
     }
 
     private void OnDestroy()
     {
-        instance = null;
+        if (instance == this) instance = null;
     }
 
     private void Start()
     {
-        if (FindObjectOfType<BGMManager>() != null)
+        if (instance == this)
         {
             DontDestroyOnLoad(this.gameObject);
             AS = this.gameObject.GetComponent<AudioSource>();
             AS.clip = Resources.Load<AudioClip>(string.Format("Sounds/BGM/BGM_{0}", 0));
             AS.Play();
+        }
+        else
+        {
+            Destroy(this.gameObject);
         }
 
     }

@@ -124,6 +124,8 @@ public class EditUIManager : MonoBehaviour
 
     public void DoPlay()
     {
+        if (GameObject.FindWithTag("StartPoint") == null) return;   // no start point placed yet
+
         EMM.SetActive(false);
         GM.SetActive(true);
 

@@ -1273,7 +1273,7 @@ public class MapEditManager : MonoBehaviour {
 
 		//파일 저장
 		//데이터 이름		
-		string path = PathForDocumentsFile(LoadDataFileName + ".bin");
+		string path = PathForDocumentsFile(SaveDataFileName + ".bin");
 
 		BinaryFormatter formatter = new BinaryFormatter();
 		FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write);
@@ -1318,7 +1318,10 @@ public class MapEditManager : MonoBehaviour {
 		else
 		{
 			//없을떈 로드
+			string saveName = SaveDataFileName;
+			SaveDataFileName = LoadDataFileName;
 			SaveData();
+			SaveDataFileName = saveName;
 	    	LoadData();
 		}
 	}

@@ -179,6 +179,9 @@ public class ThemeSelect : MonoBehaviour
                 case 4:
                     SetTheme((StageSelect.ThemeUI)themeUI, "Volcano_On");
                     break;
+                case 5:
+                    SetTheme((StageSelect.ThemeUI)themeUI, "City_On");
+                    break;
             }
         }
         SceneChanger.Call().OpenCloseSwitch("Open");

@@ -18,6 +18,7 @@ public class rotation : MonoBehaviour
 
     public void clickOn()
     {
+        CancelInvoke();
         InvokeRepeating("rotate", 0f, 0.0167f);
     }
 

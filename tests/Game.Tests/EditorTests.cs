@@ -7,7 +7,7 @@ public class EditorTests : StageTest
     MapEditManager Map;
     EditUIManager EditUI;
 
-    void BuildEditor()
+    void BuildEditor(string mapName = "Data")
     {
         Launch();
         Host.Build(() =>
@@ -28,6 +28,7 @@ public class EditorTests : StageTest
             cam.AddComponent<EditCameraManager>();
 
             Map = Add<MapEditManager>("EditMapManager");
+            Map.LoadDataFileName = mapName;
             Map.Point = new[] { Prefab("StartPoint", "StartPoint"), Prefab("CheckPoint", "CheckPoint"), Prefab("EndPoint", "Untagged") };
             Map.Tile = new[] { Prefab("Tile_1_1", "Untagged") };
             Map.JumpingPlat = new GameObject[4];
@@ -77,12 +78,16 @@ public class EditorTests : StageTest
         plat.fUpPower = 30;
         plat.fForwardPower = 12;
         Map.GameObjectList[0].transform.localEulerAngles = new Vector3(0, 0, 90);
+        Map.SaveDataFileName = "Data_1_2";
         Host.Press(KeyCode.C);
         Host.Step();
-        Assert.True(System.IO.File.Exists(Map.PathForDocumentsFile("Data.bin")));
+        Assert.True(System.IO.File.Exists(Map.PathForDocumentsFile("Data_1_2.bin")));
 
         Host.Reset();
         BuildEditor();
+        Assert.Equal(0, GameObject.Find("MapObject").transform.childCount);    // the loaded map stays as it was
+        Host.Reset();
+        BuildEditor("Data_1_2");
         Host.Step();
 
         Transform objects = GameObject.Find("MapObject").transform;
@@ -100,6 +105,9 @@ public class EditorTests : StageTest
     {
         BuildEditor();
         Assert.False(EditUI.GM.activeSelf);
+        EditUI.DoPlay();                            // no start point yet: editing goes on
+        Assert.False(EditUI.GM.activeSelf);
+        Assert.True(EditUI.EditCanvas.activeSelf);
         Place(MapEditManager.ObjectInfo.StartPoint, 1200, 700);
         Map.StartState.bRunMode = true;
 

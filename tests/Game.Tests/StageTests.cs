@@ -115,47 +115,51 @@ public class StageTests : StageTest
     [Fact]
     public void TheResultsButtonGoesBackToThePlayedThemesStageList()
     {
-        BuildStage(2, 3);
-        Touch("OnTriggerEnter2D", EndPoint);
-        var themes = new ThemeSelect[2];
-        var list = new StageSelectButton[20];
-        Host.SceneBuilders["StageSelect"] = () =>
+        foreach (var (played, stage, trigger) in new[] { (2, 3, "Sewer_On"), (6, 1, "City_On") })
         {
-            AddSceneChanger();
-            Add<StageSelect>("StageSelect");
-            for (int i = 0; i < list.Length; i++) list[i] = StageButton(i + 1);
-            GameObject[] canvas = Objects("Canvas", 5);     // stage list, stage info, theme select, user info, exit
-            canvas[0].SetActive(false);
-            var title = Add<Animator>("Theme_Title");
-            for (int i = 0; i < themes.Length; i++)
+            BuildStage(played, stage);
+            Touch("OnTriggerEnter2D", EndPoint);
+            var themes = new ThemeSelect[6];
+            var list = new StageSelectButton[20];
+            Host.SceneBuilders["StageSelect"] = () =>
             {
-                var theme = themes[i] = Add<ThemeSelect>("Theme" + (i + 1));
-                theme.themeUI = (ThemeSelect.ThemeUI)i;
-                (theme.stageSelectBg, theme.stageInfoBg, theme.themeSelectBg, theme.Btn_Exit) = (canvas[0], canvas[1], canvas[2], canvas[4]);
-                (theme.Theme_Title, theme.StageButton) = (title.gameObject, list);
-                Inspector(theme, "UserInfo_Panel", canvas[3]);
-            }
-            var menu = Add<MenuManager>("MenuManager");     // starts after the themes, and resets the flag
-            menu.AdMob_Manager = Host.Prefab("AdMob_Manager");
-            menu.AdMob_Manager.AddComponent<AdMobManager>();
-            menu.CurCoinText = Many<UnityEngine.UI.Text>("CurCoinText", 2);
-            menu.GoodsPriceText = Many<UnityEngine.UI.Text>("GoodsPriceText", 5);
-            menu.Information_Image = Add<UnityEngine.UI.Image>("Information_Image");
-        };
+                AddSceneChanger();
+                Add<StageSelect>("StageSelect");
+                for (int i = 0; i < list.Length; i++) list[i] = StageButton(i + 1);
+                GameObject[] canvas = Objects("Canvas", 5);     // stage list, stage info, theme select, user info, exit
+                canvas[0].SetActive(false);
+                var title = Add<Animator>("Theme_Title");
+                for (int i = 0; i < themes.Length; i++)
+                {
+                    var theme = themes[i] = Add<ThemeSelect>("Theme" + (i + 1));
+                    theme.themeUI = (ThemeSelect.ThemeUI)i;
+                    (theme.stageSelectBg, theme.stageInfoBg, theme.themeSelectBg, theme.Btn_Exit) = (canvas[0], canvas[1], canvas[2], canvas[4]);
+                    (theme.Theme_Title, theme.StageButton) = (title.gameObject, list);
+                    Inspector(theme, "UserInfo_Panel", canvas[3]);
+                }
+                var menu = Add<MenuManager>("MenuManager");     // starts after the themes, and resets the flag
+                menu.AdMob_Manager = Host.Prefab("AdMob_Manager");
+                menu.AdMob_Manager.AddComponent<AdMobManager>();
+                menu.CurCoinText = Many<UnityEngine.UI.Text>("CurCoinText", 2);
+                menu.GoodsPriceText = Many<UnityEngine.UI.Text>("GoodsPriceText", 5);
+                menu.Information_Image = Add<UnityEngine.UI.Image>("Information_Image");
+            };
 
-        Game.ToStageSelect();
-        Step(2);
-        Assert.Equal("StageSelect", Host.Scene);
-        Assert.Equal("Sounds/BGM/BGM_2", BGMManager.Call().AS.clip.name);
-        Assert.Equal(StageSelect.ThemeUI._Theme_2, Object.FindObjectOfType<StageSelect>().CurTheme);
-        Assert.True(themes[1].stageSelectBg.activeSelf);
-        Assert.False(themes[1].themeSelectBg.activeSelf);
-        Assert.Equal(new[] { "Sewer_On" }, themes[1].Theme_Title.GetComponent<Animator>().triggers);
-        Assert.Equal("2-3", list[2].text.text);
-        Assert.Same(list[2].star_Spr[1], list[2].star_Image[0].sprite);     // cleared just now
-        Assert.Contains("Open", SceneChanger.Call().anim.triggers);
-        Assert.True(MenuManager.Call().bUiSwitch);
-        Assert.False(LoadStageName.Call().ToStageSelct_SetTheme);
+            Game.ToStageSelect();
+            Step(2);
+            Assert.Equal("StageSelect", Host.Scene);
+            Assert.Equal("Sounds/BGM/BGM_2", BGMManager.Call().AS.clip.name);
+            Assert.Equal((StageSelect.ThemeUI)(played - 1), Object.FindObjectOfType<StageSelect>().CurTheme);
+            Assert.True(themes[played - 1].stageSelectBg.activeSelf);
+            Assert.False(themes[played - 1].themeSelectBg.activeSelf);
+            Assert.Equal(new[] { trigger }, themes[played - 1].Theme_Title.GetComponent<Animator>().triggers);
+            Assert.Equal(played + "-" + stage, list[stage - 1].text.text);
+            Assert.Same(list[stage - 1].star_Spr[1], list[stage - 1].star_Image[0].sprite);     // cleared just now
+            Assert.Contains("Open", SceneChanger.Call().anim.triggers);
+            Assert.True(MenuManager.Call().bUiSwitch);
+            Assert.False(LoadStageName.Call().ToStageSelct_SetTheme);
+            Host.Reset();
+        }
     }
 
     [Fact]
@@ -250,6 +254,13 @@ public class StageTests : StageTest
         Assert.Equal(new Vector3(7, 3, 0), GameObject.Find("Bat(Clone)").transform.position);
         Host.Run(1.1f);
         Assert.Null(GameObject.Find("Bat(Clone)"));
+
+        // A windmill turns a step a frame, and switching it on again does not speed it up.
+        var mill = Add<rotation>("Windmill");
+        mill.zRotation = 1;
+        mill.clickOn();
+        Step(10);
+        Assert.Equal(10f, mill.transform.localEulerAngles.z, 3);
     }
 
     [Fact]

@@ -48,6 +48,27 @@ public class TitleTests : HostTest
     }
 
     [Fact]
+    public void TheMusicManagerOfASceneLoadedAgainGivesWayToTheKeptOne()
+    {
+        BuildTitle();
+        TapAndWait();
+        BGMManager kept = BGMManager.Call();
+        BGMManager copy = null;
+        Host.SceneBuilders["Title"] = () =>
+        {
+            var bgm = new GameObject("BGMManager");
+            bgm.AddComponent<AudioSource>();
+            copy = bgm.AddComponent<BGMManager>();
+        };
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("Title");
+        Step(2);
+
+        Assert.True(copy == null);
+        Assert.Same(kept, BGMManager.Call());
+        Assert.Equal("Sounds/BGM/BGM_1", kept.AS.clip.name);
+    }
+
+    [Fact]
     public void TheTitleWaitsTwoSecondsAfterClosingBeforeItLoads()
     {
         BuildTitle();
