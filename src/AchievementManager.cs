@@ -35,11 +35,16 @@ public class AchievementManager : MonoBehaviour
 
     private void OnDestroy()
     {
-        instance = null;
+        if (instance == this) instance = null;
     }
 
     private void Awake()
     {
+        if (instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         instance = this;
         DontDestroyOnLoad(this);
 

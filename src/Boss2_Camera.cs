@@ -39,7 +39,7 @@ public class Boss2_Camera : MonoBehaviour
     {
         float tickCnt = 0;
         while (tickCnt < fTime) {
-            t.localPosition = new Vector3 (t.position.x + Random.Range (-3, 3), t.position.y + Random.Range (-3, 3), t.position.z);
+            t.localPosition = new Vector3 (t.position.x + Random.Range (-3f, 3f), t.position.y + Random.Range (-3f, 3f), t.position.z);
             tickCnt += Time.deltaTime;
             yield return null;
         }

@@ -334,6 +334,8 @@ public class Boss2_Skill : MonoBehaviour {
 
     public void RainbowBeamEffSetActive()
     {
+        if (IsDeath == true)
+            return;
         RainbowBeam.Play();
         bIsBreakGround = true;
         m_BeamMove = true;

@@ -84,8 +84,7 @@ public class Boss_Move : MonoBehaviour
     {
         if (boss_Skill.IsDeath)
         {
-            StopCoroutine(ThreePunchMoveCoroutine());
-            yield return null;
+            yield break;
         }
 
         while (fDistanceFromPlayer > 30)
@@ -152,8 +151,7 @@ public class Boss_Move : MonoBehaviour
 
         if (boss_Skill.IsDeath)
         {
-            StopCoroutine(FrontMoveCoroutine());
-            yield return null;
+            yield break;
         }
 
         anim.SetTrigger("tWalk");

@@ -12,7 +12,7 @@ public class CheatKey : MonoBehaviour
 
     void HeartUp()
     {
-        if (PlayerS.iLife < 2)
+        if (PlayerS.iLife < PlayerS.iMaxLife)
         {
             PlayerS.iLife += 1;
             GameManager.Call().LifeUi();

@@ -45,7 +45,7 @@ public class DataManager : MonoBehaviour {
         }
 
         // defaultValue를 0으로 설정 -> 락.. / 1 -> 언락
-        for (int i= 0; i<=3; i++)
+        for (int i= 0; i<=4; i++)
             GameInfo.savedata.Lock[i] = PlayerPrefs.GetInt(i + 2 + "Theme_Lock");
                                                           // 1.밸류에는 이름값이 들어가다보니 Value = PlayerPrefs.GetInt("Value%d") 이런 식으로 안해줘도 되는 게고
         for(int _ThemeNum = 0; _ThemeNum <= 5; _ThemeNum++)

@@ -15,7 +15,7 @@ public class SaveData
 {
     public int[,,] Achieve = new int[6, 20, 3];    // [theme, stage - 1, mission]
     public int[,] Combo = new int[6, 20];          // [theme, stage - 1] max combo
-    public int[] Lock = new int[4];                // Locks of themes 2 to 5
+    public int[] Lock = new int[5];                // Locks of themes 2 to 6
 
     public int ColorGem;
     public int STAR;

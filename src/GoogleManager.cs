@@ -131,7 +131,7 @@ public class GoogleManager : MonoBehaviour
         PlayerPrefs.SetString("HandMode", _Data.HanMode);
         PlayerPrefs.SetString("Language", _Data.Language);
         PlayerPrefs.SetString("Sound", _Data.Sound);
-        for (int i = 0; i <= 3; i++)
+        for (int i = 0; i <= 4; i++)
         {
             PlayerPrefs.SetInt(i + 2 + "Theme_Lock", _Data.Lock[i]);
         }

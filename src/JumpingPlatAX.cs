@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Each player touch schedules its own two-second reset, so an earlier pending reset can restore
-/// steering soon after a newer touch.
+/// Each player touch restarts the two-second reset that gives steering back.
 /// </summary>
 public class JumpingPlatAX : MonoBehaviour {
 
@@ -31,6 +30,7 @@ public class JumpingPlatAX : MonoBehaviour {
 			//키 조작 왼쪽 오른쪽 불가능
 			PlayerM.bKeyControllSwitch = true;
 			//2초 뒤에 원래 상태로 돌림
+			CancelInvoke();
 			Invoke("OriginalState", 2f);
 		}
 	}

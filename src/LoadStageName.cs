@@ -27,6 +27,11 @@ public class LoadStageName : MonoBehaviour
         {
             instance = this;
         }
+        else
+        {
+            Destroy(gameObject);
+            return;
+        }
 
         DontDestroyOnLoad(this);
 

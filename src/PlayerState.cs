@@ -203,7 +203,7 @@ public class PlayerState : MonoBehaviour {
 			GameManager.Call ().GoToCheckPoint (TCheckPoint);
 		}
 		if (Input.GetKeyDown (KeyCode.R)) {//치트(목숨 보충)
-			if (iLife >= 2) {
+			if (iLife >= iMaxLife) {
 				return;
 			}
 			iLife += 1;

@@ -54,13 +54,14 @@ public class ThemeSelect : MonoBehaviour
             case "3Theme_Lock": Num = 1; break;
             case "4Theme_Lock": Num = 2; break;
             case "5Theme_Lock": Num = 3; break;
+            case "6Theme_Lock": Num = 4; break;
             default: break;
         }
 
         if (GameInfo.savedata.FirstPlay == 0)
         {
             PlayerPrefs.SetInt(_PrefsLock, 0);
-            GameInfo.savedata.Lock[Num] = 1;
+            GameInfo.savedata.Lock[Num] = 0;
         }
         if (GameInfo.savedata.STAR >= _RequierStarNum)
         {

@@ -26,7 +26,7 @@ public class particleAttractorSelf : MonoBehaviour
 
         float moveSpeed = speed * Time.deltaTime;
 
-        for (int i = 0; i < numParticlesAlive && i + 1 < m_Particles.Length; i++)
+        for (int i = 0; i + 1 < numParticlesAlive; i++)
         {
             m_Particles[i].position = Vector3.SlerpUnclamped(m_Particles[i].position, m_Particles[i+1].position, moveSpeed);
         }
