@@ -203,8 +203,6 @@ public class MapEditManager : MonoBehaviour {
 	public bool	StageScene;
 	public bool	Testing;
 
-	private static Dictionary<string, int> rm;
-	private static Dictionary<string, int> rn;
 	int	count = 0;
 	void Start () 
 	{

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class PrefabManager : MonoBehaviour {
@@ -16,9 +15,6 @@ public class PrefabManager : MonoBehaviour {
     public GameObject[] AttackEffPrefap;
     public GameObject[] SnowBallPrefap;
     public GameObject[] FireMeteoPrefap;
-
-
-    static Dictionary<string, int> sg;
 
     // Return Reference of PrefabManager
     public static PrefabManager Call() {
