@@ -87,13 +87,13 @@ public class AchievementManager : MonoBehaviour
                 for (int StageNO = 1; StageNO <= StageMaxNumber; StageNO++)
                 {
                     //コンボ数をリセット
-                    string key1 = (int)ThemaNO + "-" + StageNO + "Combo";
+                    string key1 = ThemaNO + "-" + StageNO + "Combo";
                     PlayerPrefs.SetInt(key1, 0);
 
                     //アチーブメントを取得しているかどうかをリセット
                     for (int i = 0; i < 3; i++)
                     {
-                        string key2 = (int)ThemaNO + "-" + StageNO + "-" + i + "Achieve";
+                        string key2 = ThemaNO + "-" + StageNO + "-" + i + "Achieve";
                         PlayerPrefs.SetInt(key2, 0);
                     }
                 }

@@ -9,7 +9,7 @@ public class BatSurprise : MonoBehaviour {
 		if(_col.tag == "Player"){
 			//박쥐 프리팹을 "BatRespawn" 위치에 놓고
 			//몇초 뒤에 삭제
-			GameObject BatPrefap = Instantiate(PrefabManager.Call().OnlyOnePrefapPack[0]) as GameObject;
+			GameObject BatPrefap = Instantiate(PrefabManager.Call().OnlyOnePrefapPack[0]);
 			// The bat is instantiated first and then moved, so BatRespawn alone sets where it
 			// appears.
 			BatPrefap.transform.position = BatRespawn.position;

@@ -31,7 +31,7 @@ public class MakeFountain : MonoBehaviour {
 			//돌릴 무작위 프리팹 인덱스 범위 결정
 			int Index = Random.Range(0, Count);
 			//해당 인덱스 프리팹 복제
-			GameObject Fountain = Instantiate(PrefabManager.Call().FountainPrefap[Index]) as GameObject;
+			GameObject Fountain = Instantiate(PrefabManager.Call().FountainPrefap[Index]);
 			//복제한 오브젝트의 위치를 Respown의 위치로 업데이트
 			Fountain.transform.position = Respown.position;
 			//효과음

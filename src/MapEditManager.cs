@@ -1142,7 +1142,7 @@ public class MapEditManager : MonoBehaviour {
             }
         }		
 
-		newGameObject = (GameObject)Instantiate(_Prefab, new Vector3(posX, posY, 0), Quaternion.Euler(new Vector3(0, 0, posZ)));
+		newGameObject = Instantiate(_Prefab, new Vector3(posX, posY, 0), Quaternion.Euler(new Vector3(0, 0, posZ)));
 		newGameObject.transform.localScale = new Vector3(scaleX, scaleY, 1);
 		newGameObject.transform.SetParent(GameObject.Find("MapObject").transform);
 

@@ -85,7 +85,7 @@ public class MenuManager : MonoBehaviour {
 
         if (FindObjectOfType<AdMobManager>() == null)
         {
-            GameObject Temp = (GameObject)Instantiate(AdMob_Manager);
+            GameObject Temp = Instantiate(AdMob_Manager);
             Temp.name = "AdMobManager";
         }
 

@@ -31,7 +31,7 @@ public class Meteo : MonoBehaviour {
 			// Integer Random.Range excludes the upper bound, so Index runs from 0 to Count-1; an
 			// empty prefab array makes the next line throw.
 			int Index = Random.Range(0, Count);
-			GameObject Meteo = Instantiate(PrefabManager.Call().MetePrefap[Index]) as GameObject;
+			GameObject Meteo = Instantiate(PrefabManager.Call().MetePrefap[Index]);
 			Meteo.transform.position = Respown.position;
 			Rigidbody2D MeteoRigid = Meteo.GetComponent<Rigidbody2D>();
 			// Velocity is set directly, so prefab mass has no effect on launch speed.
@@ -43,7 +43,7 @@ public class Meteo : MonoBehaviour {
 		if(bThrowSpearMode){
 			int Count = PrefabManager.Call().ThrowSpearPrefap.Length;
 			int Index = Random.Range(0, Count);
-			GameObject Meteo = Instantiate(PrefabManager.Call().ThrowSpearPrefap[Index]) as GameObject;
+			GameObject Meteo = Instantiate(PrefabManager.Call().ThrowSpearPrefap[Index]);
 			Meteo.transform.position = Respown.position;
 			//인스펙터 창에서 입력 받을 fEuler값에 따라 오브젝트 회전
 			Meteo.transform.rotation = Quaternion.Euler(new Vector3(0, 0, fEuler));
@@ -54,7 +54,7 @@ public class Meteo : MonoBehaviour {
 		if(bThrowColorWallMode){
 			int Count = PrefabManager.Call().ThrowColorWallPrefap.Length;
 			int Index = Random.Range(0, Count);
-			GameObject Meteo = Instantiate(PrefabManager.Call().ThrowColorWallPrefap[Index]) as GameObject;
+			GameObject Meteo = Instantiate(PrefabManager.Call().ThrowColorWallPrefap[Index]);
 			Meteo.transform.position = Respown.position;
 			//인스펙터 창에서 입력 받을 fEuler값에 따라 오브젝트 회전
 			Meteo.transform.rotation = Quaternion.Euler(new Vector3(0, 0, fEuler));
@@ -65,7 +65,7 @@ public class Meteo : MonoBehaviour {
 		if(bThrowSnowBall){
 			int Count = PrefabManager.Call().SnowBallPrefap.Length;
 			int Index = Random.Range(0, Count);
-			GameObject Meteo = Instantiate(PrefabManager.Call().SnowBallPrefap[Index]) as GameObject;
+			GameObject Meteo = Instantiate(PrefabManager.Call().SnowBallPrefap[Index]);
 			Meteo.transform.position = Respown.position;
 			Rigidbody2D MeteoRigid = Meteo.GetComponent<Rigidbody2D>();
 			MeteoRigid.velocity = new Vector2(fForwardPower, fUpPower);
@@ -74,7 +74,7 @@ public class Meteo : MonoBehaviour {
 		if(bFireMeteo){
 			int Count = PrefabManager.Call().FireMeteoPrefap.Length;
 			int Index = Random.Range(0, Count);
-			GameObject Meteo = Instantiate(PrefabManager.Call().FireMeteoPrefap[Index]) as GameObject;
+			GameObject Meteo = Instantiate(PrefabManager.Call().FireMeteoPrefap[Index]);
 			Meteo.transform.position = Respown.position;
 			// Fire meteors use the same fEuler rotation as spears and colour walls.
 			Meteo.transform.rotation = Quaternion.Euler(new Vector3(0, 0, fEuler));

@@ -157,7 +157,7 @@ public class PlayerMove : MonoBehaviour {
 	private void DoRope () {//줄을 타는 정책
 
 		RaycastHit2D RoofCheck = Physics2D.Raycast (transform.position, Vector2.up, Mathf.Infinity, RoofDeteter);
-		float roof_dist = Vector2.Distance((Vector2)transform.position, RoofCheck.point);
+		float roof_dist = Vector2.Distance(transform.position, RoofCheck.point);
 
 		if (Input.GetKeyDown (KeyCode.Space)||bJumpTouch) {
 			bJumpTouch = false;
@@ -170,7 +170,7 @@ public class PlayerMove : MonoBehaviour {
 			if (Rope == null && RoofCheck.collider.tag == "RoofZone") {
 
 				if (roof_dist >= 5) {
-					Rope = Instantiate (PrefabManager.Call().RopeStuff[0], transform.position, PrefabManager.Call().RopeStuff[0].transform.rotation) as GameObject;
+					Rope = Instantiate (PrefabManager.Call().RopeStuff[0], transform.position, PrefabManager.Call().RopeStuff[0].transform.rotation);
 					RopeCom = Rope.GetComponent<Rope> ();
 					GameManager.Call().TrunOnSE(2);
 				}
@@ -323,7 +323,7 @@ public class PlayerMove : MonoBehaviour {
 
 		ModeChecker ("Rope");
 		if (Rope == null) {
-			Rope = Instantiate (PrefabManager.Call().RopeStuff[0], transform.position, PrefabManager.Call().RopeStuff[0].transform.rotation) as GameObject;
+			Rope = Instantiate (PrefabManager.Call().RopeStuff[0], transform.position, PrefabManager.Call().RopeStuff[0].transform.rotation);
 			RopeCom = Rope.GetComponent<Rope> ();
 			PlayerAnim.SetBool ("RopeOn", true);
 		}

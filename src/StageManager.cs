@@ -32,7 +32,7 @@ public class StageManager : MonoBehaviour {
         tStart = GameObject.FindWithTag("StartPoint").transform;
 
         // Plzyer Generation
-        PlayerInstance = (GameObject)Instantiate(PlayerPrefab, tStart.position, Quaternion.Euler(new Vector3(0, 0, 0)));
+        PlayerInstance = Instantiate(PlayerPrefab, tStart.position, Quaternion.Euler(new Vector3(0, 0, 0)));
 
         // Reference to Player Components
         PlayerMove playerMove = PlayerInstance.GetComponent<PlayerMove>();
