@@ -129,19 +129,19 @@ public class EditUIManager : MonoBehaviour
         EMM.SetActive(false);
         GM.SetActive(true);
 
-        {EditCanvas.SetActive(false);}
+        EditCanvas.SetActive(false);
         OriginCanvas.SetActive(true);
 
-        {ECM.enabled = false;}
-        {CameraMan.enabled = true;}
+        ECM.enabled = false;
+        CameraMan.enabled = true;
 
         tStart = GameObject.FindWithTag("StartPoint").transform;
 
         PlayerInstance = Instantiate(PlayerPrefab, tStart.position, Quaternion.Euler(new Vector3(0, 0, 0)));
 
         PlayerMove PlayerM = PlayerInstance.GetComponent<PlayerMove>();
-        {SetCamera_ForPlay(); }
-        {SetColorButton(); }
+        SetCamera_ForPlay();
+        SetColorButton();
 
         if (MEM.StartState.bRunMode == true)
         {
@@ -166,15 +166,15 @@ public class EditUIManager : MonoBehaviour
         EMM.SetActive(true);
         GM.SetActive(false);
 
-        {EditCanvas.SetActive(true);}
+        EditCanvas.SetActive(true);
         OriginCanvas.SetActive(false);
 
-        {ResultCanvas.SetActive(false);}
+        ResultCanvas.SetActive(false);
 
         Destroy(PlayerInstance);
 
-        {ECM.enabled = true; }
-        {CameraMan.enabled = false; }
+        ECM.enabled = true;
+        CameraMan.enabled = false;
     }
 
     private void SetCamera_ForPlay()
@@ -562,7 +562,7 @@ public class EditUIManager : MonoBehaviour
                         break;
                 }
             }
-            {_Panel.SetActive(false);}
+            _Panel.SetActive(false);
             return false;
         }
         else
@@ -713,7 +713,7 @@ public class EditUIManager : MonoBehaviour
                 }
             }
 
-            {_Panel.SetActive(true);}
+            _Panel.SetActive(true);
             return true;
         }
 
@@ -722,89 +722,89 @@ public class EditUIManager : MonoBehaviour
     //----------------------------------------------------------------------------------
     public void CreateTile(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_1;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_4;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_4;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_16;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_16;
                 break;
             case 3:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_64;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_64;
                 break;
             case 4:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_256;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_1_256;
                 break;
             case 5:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_1;
                 break;
             case 6:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_4;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_4;
                 break;
             case 7:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_16;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_16;
                 break;
             case 8:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_64;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_64;
                 break;
             case 9:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_256;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_2_256;
                 break;
             case 10:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_3_1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_3_1;
                 break;
             case 11:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_3_2;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_3_2;
                 break;
             case 12:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_3_4;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_3_4;
                 break;
             case 13:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_1;
                 break;
             case 14:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_4;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_4;
                 break;
             case 15:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_16;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_16;
                 break;
             case 16:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_64;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_4_64;
                 break;
             case 17:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.SlidingPlat_0_Sewer;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.SlidingPlat_0_Sewer;
                 break;
             case 18:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1;
                 break;
             case 19:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1_Blank;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1_Blank;
                 break;
             case 20:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1_End;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1_End;
                 break;
             case 21:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1_Solo;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_1_Solo;
                 break;
             case 22:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_2;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_2;
                 break;
             case 23:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_2_Blank;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_2_Blank;
                 break;
             case 24:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_2_diagonal;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_2_diagonal;
                 break;
             case 25:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_4;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_4;
                 break;
             case 26:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_8;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Tile_5_8;
                 break;
         }
     }
@@ -812,142 +812,142 @@ public class EditUIManager : MonoBehaviour
 
     public void CreateWall(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_0_Basic_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_0_Basic_maz;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_0_Basic_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_0_Basic_cyan;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_0_Basic_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_0_Basic_yel;
                 break;
             case 3:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_1_stone_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_1_stone_maz;
                 break;
             case 4:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_1_stone_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_1_stone_cyan;
                 break;
             case 5:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_1_stone_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_1_stone_yel;
                 break;
             case 6:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_2_stripe_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_2_stripe_maz;
                 break;
             case 7:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_2_stripe_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_2_stripe_cyan;
                 break;
             case 8:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_2_stripe_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_2_stripe_yel;
                 break;
             case 9:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_3_brick_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_3_brick_maz;
                 break;
             case 10:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_3_brick_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_3_brick_cyan;
                 break;
             case 11:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_3_brick_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_3_brick_yel;
                 break;
             case 12:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_4_bisection_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_4_bisection_maz;
                 break;
             case 13:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_4_bisection_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_4_bisection_cyan;
                 break;
             case 14:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_4_bisection_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_4_bisection_yel;
                 break;
             case 15:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_5_kiss_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_5_kiss_maz;
                 break;
             case 16:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_5_kiss_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_5_kiss_cyan;
                 break;
             case 17:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_5_kiss_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_5_kiss_yel;
                 break;
             case 18:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_6_dance_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_6_dance_maz;
                 break;
             case 19:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_6_dance_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_6_dance_cyan;
                 break;
             case 20:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_6_dance_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_6_dance_yel;
                 break;
             case 21:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_7_V_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_7_V_maz;
                 break;
             case 22:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_7_V_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_7_V_cyan;
                 break;
             case 23:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_7_V_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_7_V_yel;
                 break;
             case 24:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_8_bar_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_8_bar_maz;
                 break;
             case 25:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_8_bar_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_8_bar_cyan;
                 break;
             case 26:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_8_bar_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_8_bar_yel;
                 break;
             case 27:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_9_gun_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_9_gun_maz;
                 break;
             case 28:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_9_gun_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_9_gun_cyan;
                 break;
             case 29:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_9_gun_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_9_gun_yel;
                 break;
             case 30:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_10_eden_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_10_eden_maz;
                 break;
             case 31:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_10_eden_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_10_eden_cyan;
                 break;
             case 32:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_10_eden_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Wall_10_eden_yel;
                 break;
         }
     }
 
     public void CreateLongWall(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_0_train_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_0_train_maz;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_0_train_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_0_train_cyan;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_0_train_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_0_train_yel;
                 break;
             case 3:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_1_bus_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_1_bus_maz;
                 break;
             case 4:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_1_bus_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_1_bus_cyan;
                 break;
             case 5:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_1_bus_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_1_bus_yel;
                 break;
             case 6:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_2_Log_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_2_Log_maz;
                 break;
             case 7:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_2_Log_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_2_Log_cyan;
                 break;
             case 8:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_2_Log_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.LongWall_2_Log_yel;
                 break;
         }
 
@@ -955,20 +955,20 @@ public class EditUIManager : MonoBehaviour
 
     public void CreateJumpingPlat(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_origin;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_origin;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_maz;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_cyan;
                 break;
             case 3:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.JumpingPlat_0_Basic_yel;
                 break;
         }
 
@@ -976,108 +976,108 @@ public class EditUIManager : MonoBehaviour
 
     public void CreateWindmill(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Windmill_0_Basic_MC;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Windmill_0_Basic_MC;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Windmill_0_Basic_MY;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Windmill_0_Basic_MY;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Windmill_0_Basic_CY;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Windmill_0_Basic_CY;
                 break;
         }
     }
 
     public void CreateDoor(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Door_0_bisection_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Door_0_bisection_maz;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Door_0_bisection_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Door_0_bisection_cyan;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Door_0_bisection_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Door_0_bisection_yel;
                 break;
         }
     }
 
     public void CreateOnePieceGimic(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_MeteoTrigger;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_MeteoTrigger;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_BatSurprise;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_BatSurprise;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_FountainTrigger;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_FountainTrigger;
                 break;
             case 3:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_DeadZone;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_DeadZone;
                 break;
             case 4:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_RoofZone;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_RoofZone;
                 break;
             case 5:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_ThorwSpearTrigger;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.OnePieceGimic_ThorwSpearTrigger;
                 break;
         }
     }
 
     public void CreateWaterFall(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.WaterFall_0_SewerPipe;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.WaterFall_0_SewerPipe;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.WaterFall_1_SewerGarbageWay;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.WaterFall_1_SewerGarbageWay;
                 break;
         }
     }
 
     public void CreateVentilator(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Ventilator_0_Basic;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Ventilator_0_Basic;
                 break;
         }
     }
 
     public void CreateStone(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_0_Basic;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_0_Basic;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_1_LibertyStatue;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_1_LibertyStatue;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_2_WaterStone_Top;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_2_WaterStone_Top;
                 break;
             case 3:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_2_WaterStone_Origin;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_2_WaterStone_Origin;
                 break;
             case 4:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_2_WaterStone_Bottom;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Stone_2_WaterStone_Bottom;
                 break;
         }
 
@@ -1085,226 +1085,226 @@ public class EditUIManager : MonoBehaviour
 
     public void CreateBlack(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BlackBox_0_Basic;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BlackBox_0_Basic;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BlackBox_1_Long;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BlackBox_1_Long;
                 break;
         }
     }
 
     public void CreateColorMushroom(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.ColorMushroom_0_maz;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.ColorMushroom_0_maz;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.ColorMushroom_0_cyan;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.ColorMushroom_0_cyan;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.ColorMushroom_0_yel;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.ColorMushroom_0_yel;
                 break;
         }
     }
 
     public void CreateHeart(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Item_0_Heart;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Item_0_Heart;
                 break;
         }
     }
 
     public void CreateColorPotion(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Item_1_ColorPotion_S;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Item_1_ColorPotion_S;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Item_1_ColorPotion_L;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Item_1_ColorPotion_L;
                 break;
         }
     }
 
     public void CreateBubble(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.Item_2_Bubble;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.Item_2_Bubble;
                 break;
         }
     }
 
     public void CreateBackGround(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City1;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City2;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City2;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City3;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City3;
                 break;
             case 3:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City4;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City4;
                 break;
             case 4:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City5;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City5;
                 break;
             case 5:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Building;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Building;
                 break;
             case 6:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Falldown1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Falldown1;
                 break;
             case 7:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Falldown2;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Falldown2;
                 break;
             case 8:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_FalldownCross;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_FalldownCross;
                 break;
             case 9:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_FalldownEnd;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_FalldownEnd;
                 break;
             case 10:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Sky;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_0_City_Sky;
                 break;
             case 11:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer1;
                 break;
             case 12:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_BasicSeam;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_BasicSeam;
                 break;
             case 13:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Room;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Room;
                 break;
             case 14:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_DarkRoom;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_DarkRoom;
                 break;
             case 15:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Dirt;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Dirt;
                 break;
             case 16:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Falldown;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Falldown;
                 break;
             case 17:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_FalldownCross;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_FalldownCross;
                 break;
             case 18:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_FalldownEnd;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_FalldownEnd;
                 break;
             case 19:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer1_Basic_noPlat;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer1_Basic_noPlat;
                 break;
             case 20:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer2_Waterless;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer2_Waterless;
                 break;
             case 21:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer2_Waterless_noPlat;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer2_Waterless_noPlat;
                 break;
             case 22:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_BlackPipe;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_BlackPipe;
                 break;
             case 23:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Brick;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_1_Sewer_Brick;
                 break;
             case 24:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_2_Forest1;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.BackGround_2_Forest1;
                 break;
         }
     }
 
     public void CreateMustHave(int _Index)
     {
-        {MEM.bCreateKeyInput = true;}
+        MEM.bCreateKeyInput = true;
         switch (_Index)
         {
             case 0:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.StartPoint;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.StartPoint;
                 break;
             case 1:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.CheckPoint;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.CheckPoint;
                 break;
             case 2:
-                {MEM.CurGameObject = MapEditManager.ObjectInfo.EndPoint;}
+                MEM.CurGameObject = MapEditManager.ObjectInfo.EndPoint;
                 break;
             case 3:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.bRunMode = true;}
-                {MEM.StartState.bSwimMode = false;}
-                {MEM.StartState.bRopeMode = false;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.bRunMode = true;
+                MEM.StartState.bSwimMode = false;
+                MEM.StartState.bRopeMode = false;
 
                 break;
             case 4:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.bRunMode = false;}
-                {MEM.StartState.bSwimMode = true;}
-                {MEM.StartState.bRopeMode = false;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.bRunMode = false;
+                MEM.StartState.bSwimMode = true;
+                MEM.StartState.bRopeMode = false;
                 break;
             case 5:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.bRunMode = false;}
-                {MEM.StartState.bSwimMode = false;}
-                {MEM.StartState.bRopeMode = true;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.bRunMode = false;
+                MEM.StartState.bSwimMode = false;
+                MEM.StartState.bRopeMode = true;
                 break;
             case 6:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.CameraBasicPostion = true;}
-                {MEM.StartState.CameraUpPosition = false;}
-                {MEM.StartState.CameraDownPosition = false;}
-                {MEM.StartState.CameraDownRightPosition = false;}
-                {MEM.StartState.CameraRopePosition = false;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.CameraBasicPostion = true;
+                MEM.StartState.CameraUpPosition = false;
+                MEM.StartState.CameraDownPosition = false;
+                MEM.StartState.CameraDownRightPosition = false;
+                MEM.StartState.CameraRopePosition = false;
                 break;
             case 7:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.CameraBasicPostion = false;}
-                {MEM.StartState.CameraUpPosition = true;}
-                {MEM.StartState.CameraDownPosition = false;}
-                {MEM.StartState.CameraDownRightPosition = false;}
-                {MEM.StartState.CameraRopePosition = false;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.CameraBasicPostion = false;
+                MEM.StartState.CameraUpPosition = true;
+                MEM.StartState.CameraDownPosition = false;
+                MEM.StartState.CameraDownRightPosition = false;
+                MEM.StartState.CameraRopePosition = false;
                 break;
             case 8:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.CameraBasicPostion = false;}
-                {MEM.StartState.CameraUpPosition = false;}
-                {MEM.StartState.CameraDownPosition = true;}
-                {MEM.StartState.CameraDownRightPosition = false;}
-                {MEM.StartState.CameraRopePosition = false;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.CameraBasicPostion = false;
+                MEM.StartState.CameraUpPosition = false;
+                MEM.StartState.CameraDownPosition = true;
+                MEM.StartState.CameraDownRightPosition = false;
+                MEM.StartState.CameraRopePosition = false;
                 break;
             case 9:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.CameraBasicPostion = false;}
-                {MEM.StartState.CameraUpPosition = false;}
-                {MEM.StartState.CameraDownPosition = false;}
-                {MEM.StartState.CameraDownRightPosition = true;}
-                {MEM.StartState.CameraRopePosition = false;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.CameraBasicPostion = false;
+                MEM.StartState.CameraUpPosition = false;
+                MEM.StartState.CameraDownPosition = false;
+                MEM.StartState.CameraDownRightPosition = true;
+                MEM.StartState.CameraRopePosition = false;
                 break;
             case 10:
-                {MEM.bCreateKeyInput = false;}
-                {MEM.StartState.CameraBasicPostion = false;}
-                {MEM.StartState.CameraUpPosition = false;}
-                {MEM.StartState.CameraDownPosition = false;}
-                {MEM.StartState.CameraDownRightPosition = false;}
-                {MEM.StartState.CameraRopePosition = true;}
+                MEM.bCreateKeyInput = false;
+                MEM.StartState.CameraBasicPostion = false;
+                MEM.StartState.CameraUpPosition = false;
+                MEM.StartState.CameraDownPosition = false;
+                MEM.StartState.CameraDownRightPosition = false;
+                MEM.StartState.CameraRopePosition = true;
                 break;
         }
     }
