@@ -18,7 +18,7 @@ public class Boss2_Skill : MonoBehaviour {
     private Vector2[] vec_breathBeam = new Vector2[2] { new Vector2(3.0F, 20.0F), new Vector2(3.0F, 5.0F) };
     [HideInInspector]
     public bool IsDeath = false;            // 보스 사망 확인
-    private float FlickerTIme = 0.0F;       // 보스가 맞았을 때 점멸하는 시간 계산
+    private float FlickerTime = 0.0F;       // 보스가 맞았을 때 점멸하는 시간 계산
     public Slider BossHpSlider;
 
     Transform t;
@@ -99,7 +99,7 @@ public class Boss2_Skill : MonoBehaviour {
         {
             debuffCol = Debuff_Color.None;
         }
-        BraethBeam();                                                           // Beam 사정거리 이동
+        BreathBeam();                                                           // Beam 사정거리 이동
         BossHpSlider.value = Boss_HP;                                           // 보스 체력을 뜻 하는 Boss_HP가 매 프레임 - 당해 Slider 밸류에 대입되게
         Flicker();                                                              // 보스 피공격 시 점멸하는 함수
     }
@@ -222,7 +222,7 @@ public class Boss2_Skill : MonoBehaviour {
         }
     }
 
-    private void BraethBeam()
+    private void BreathBeam()
     {
         if (m_BeamMove == true)
         {
@@ -275,7 +275,7 @@ public class Boss2_Skill : MonoBehaviour {
     public void GetDamage()
     {
         Boss_HP -= 1.0F;
-        FlickerTIme = 0.0F;
+        FlickerTime = 0.0F;
     }
 
     public void TailBeamAnimation()
@@ -344,8 +344,8 @@ public class Boss2_Skill : MonoBehaviour {
 
     void Flicker()
     {
-        FlickerTIme += Time.deltaTime;
-        if (FlickerTIme > 0.1F)
+        FlickerTime += Time.deltaTime;
+        if (FlickerTime > 0.1F)
             Spr.color = Color.white;
         else
             Spr.color = Color.red;

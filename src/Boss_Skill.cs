@@ -31,7 +31,7 @@ public class Boss_Skill : MonoBehaviour {
 	public Boss_BlackBox blackBox;
 
 	SpriteRenderer Spr;
-	float FlickerTIme;
+	float FlickerTime;
 
 	[HideInInspector] public bool IsDeath;
 	public GameObject ResultView;
@@ -75,7 +75,7 @@ public class Boss_Skill : MonoBehaviour {
     public void GetDamage()
     { Boss_HP--;
 
-        FlickerTIme = 0;
+        FlickerTime = 0;
 
     }
 
@@ -83,8 +83,8 @@ public class Boss_Skill : MonoBehaviour {
     {
 
         
-		FlickerTIme += Time.deltaTime;
-		if (FlickerTIme > 0.1f)
+		FlickerTime += Time.deltaTime;
+		if (FlickerTime > 0.1f)
         {
             Spr.color = Color.white;
         }

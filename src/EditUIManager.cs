@@ -79,7 +79,7 @@ public class EditUIManager : MonoBehaviour
     private bool bWaterFallSwitch;
     private bool bVentilatorSwitch;
     private bool bStoneSwitch;
-    private bool bBlakcSwitch;
+    private bool bBlackSwitch;
     private bool bColorMushroomSwitch;
 
     private bool bHeart_0_Switch;
@@ -360,7 +360,7 @@ public class EditUIManager : MonoBehaviour
                 bStoneSwitch = OnOffUi(GimicPanel[6], 0, bStoneSwitch);
                 break;
             case 7:
-                bBlakcSwitch = OnOffUi(GimicPanel[7], 0, bBlakcSwitch);
+                bBlackSwitch = OnOffUi(GimicPanel[7], 0, bBlackSwitch);
                 break;
             case 8:
                 bColorMushroomSwitch = OnOffUi(GimicPanel[8], 0, bColorMushroomSwitch);
@@ -519,7 +519,7 @@ public class EditUIManager : MonoBehaviour
                         bStoneSwitch = false;
 
                         GimicPanel[7].SetActive(false);
-                        bBlakcSwitch = false;
+                        bBlackSwitch = false;
 
                         GimicPanel[8].SetActive(false);
                         bColorMushroomSwitch = false;

@@ -14,10 +14,10 @@ public class GameGate : MonoBehaviour {
         if (_col.tag == "Touch" && upgradeView.bIsClear)
         {
             SceneChanger.Call().OpenCloseSwitch("Close");
-            Invoke("StartStageSelet",2.0f);
+            Invoke("StartStageSelect",2.0f);
         }
     }
-    void StartStageSelet()
+    void StartStageSelect()
     {
         SceneChanger.Call().LoadScene("StageSelect");
     }

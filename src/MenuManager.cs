@@ -120,7 +120,7 @@ public class MenuManager : MonoBehaviour {
             GameInfo.savedata.FirstSetting = 1;
         }
 
-        SetGoodsPirce();
+        SetGoodsPrice();
     }
 
     void OnDisable()
@@ -173,7 +173,7 @@ public class MenuManager : MonoBehaviour {
         CurCoinText[1].text = GameInfo.savedata.STAR.ToString();
     }
 
-    void SetGoodsPirce()
+    void SetGoodsPrice()
     {
         switch (GameInfo.savedata.Language)
         {
@@ -261,14 +261,14 @@ public class MenuManager : MonoBehaviour {
                     PlayerPrefs.SetString("Language", "English");
                     GameInfo.savedata.Language = "English";
                     UI_Image[1].sprite = Sp[2];
-                    SetGoodsPirce();
+                    SetGoodsPrice();
                 }
                 else
                 {
                     PlayerPrefs.SetString("Language", "Korea");
                     GameInfo.savedata.Language = "Korea";
                     UI_Image[1].sprite = Sp[3];
-                    SetGoodsPirce();
+                    SetGoodsPrice();
                 }
                 break;
             case 8:

@@ -39,7 +39,7 @@ public class PrefabManager : MonoBehaviour {
 
 
         string prefapLocation = "null";
-        int lengh = 0;
+        int lastIndex = 0;
 
         switch (_Name) {
             case "OnlyOnePrefapPack":
@@ -48,52 +48,52 @@ public class PrefabManager : MonoBehaviour {
 
             case "WaterFall":
                 prefapLocation = "WaterFall/WaterFallTrash_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "Meteo":
                 prefapLocation = "Meteo/MeteoStone_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "ColorMushroom":
                 prefapLocation = "ColorMushroom/ColorMushroomSmoke_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "Fountain":
                 prefapLocation = "Fountain/FountainWater_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "ThrowSpear":
                 prefapLocation = "ThrowSpear/Spear_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "ThrowColorWall":
                 prefapLocation = "ThrowColorWall/ColorWall_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "SnowBall":
                 prefapLocation = "SnowBall/SnowBall_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "FireMeteo":
                 prefapLocation = "FireMeteo/FireMeteoStone_";
-                lengh = 2;
+                lastIndex = 2;
                 break;
 
             case "AttackEff":
                 prefapLocation = "AttackEff/Particle_Boss_";
-                lengh = 3;
+                lastIndex = 3;
                 break;
         }
 
         // Loading Prefab
-        for (int i = 0; i <= lengh; i++)
+        for (int i = 0; i <= lastIndex; i++)
             _Prefab[i] = Resources.Load("Prefabs/" + prefapLocation + i) as GameObject;
     }
 

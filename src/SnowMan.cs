@@ -17,8 +17,8 @@ public class SnowMan : MonoBehaviour {
 	private GameObject Model_Basic_MY;
 	private GameObject Model_Cyan_CM;
 	private GameObject Model_Cyan_CY;
-	private GameObject Model_Mangenta_CM;
-	private GameObject Model_Mangenta_MY;
+	private GameObject Model_Magenta_CM;
+	private GameObject Model_Magenta_MY;
 	private GameObject Model_Yellow_CY;
 	private GameObject Model_Yellow_MY;
 
@@ -39,8 +39,8 @@ public class SnowMan : MonoBehaviour {
 		Model_Basic_MY = this.gameObject.transform.Find("Model(Basic-MY)").gameObject;
 		Model_Cyan_CM = this.gameObject.transform.Find("Model(Cyan-CM)").gameObject;
 		Model_Cyan_CY = this.gameObject.transform.Find("Model(Cyan-CY)").gameObject;
-		Model_Mangenta_CM = this.gameObject.transform.Find("Model(Magenta-CM)").gameObject;
-		Model_Mangenta_MY = this.gameObject.transform.Find("Model(Magenta-MY)").gameObject;
+		Model_Magenta_CM = this.gameObject.transform.Find("Model(Magenta-CM)").gameObject;
+		Model_Magenta_MY = this.gameObject.transform.Find("Model(Magenta-MY)").gameObject;
 		Model_Yellow_CY = this.gameObject.transform.Find("Model(Yellow-CY)").gameObject;
 		Model_Yellow_MY = this.gameObject.transform.Find("Model(Yellow-MY)").gameObject;
 
@@ -58,13 +58,13 @@ public class SnowMan : MonoBehaviour {
 	public void ColorChange(){
 		//인스펙터 창에서 지정한 색 조건에 따라
 		if(CM){
-			DoColorChange("Blue","Red",Model_Basic_CM,Model_Cyan_CM,Model_Mangenta_CM);
+			DoColorChange("Blue","Red",Model_Basic_CM,Model_Cyan_CM,Model_Magenta_CM);
 		}
 		else if(CY){
 			DoColorChange("Blue","Yellow",Model_Basic_CY,Model_Cyan_CY,Model_Yellow_CY);
 		}
 		else if(MY){
-			DoColorChange("Red","Yellow",Model_Basic_MY,Model_Mangenta_MY,Model_Yellow_MY);
+			DoColorChange("Red","Yellow",Model_Basic_MY,Model_Magenta_MY,Model_Yellow_MY);
 		}
 	}
 	/// <summary>

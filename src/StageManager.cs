@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class StageManager : MonoBehaviour {
     // Player
-    public GameObject PlayerPrefab; // Player Character Preafap
+    public GameObject PlayerPrefab; // Player Character Prefab
     private GameObject PlayerInstance;  // Instance of Player
     private Transform tStart;
 
@@ -31,7 +31,7 @@ public class StageManager : MonoBehaviour {
         CameraMan = FindObjectOfType<CameraMove>();
         tStart = GameObject.FindWithTag("StartPoint").transform;
 
-        // Plzyer Generation
+        // Player Generation
         PlayerInstance = Instantiate(PlayerPrefab, tStart.position, Quaternion.Euler(new Vector3(0, 0, 0)));
 
         // Reference to Player Components

@@ -88,13 +88,13 @@ public class TutorialComboManager : MonoBehaviour
         {
             // Splits the count into digits, e.g. 123 gives ones 3, tens 2, hundreds 1. Above 999
             // only the lowest three digits show.
-            SetComboImange(DigitImg, iCurCombo % 10);
-            SetComboImange(TenImg, iCurCombo / 10 % 10);
-            SetComboImange(HundredImg, iCurCombo / 100 % 10);
+            SetComboImage(DigitImg, iCurCombo % 10);
+            SetComboImage(TenImg, iCurCombo / 10 % 10);
+            SetComboImage(HundredImg, iCurCombo / 100 % 10);
         }
         else
         {
-            SetComboImangeAlpha(0f, 0f, 0f, 0f);
+            SetComboImageAlpha(0f, 0f, 0f, 0f);
             return;
         }
 
@@ -102,24 +102,24 @@ public class TutorialComboManager : MonoBehaviour
         // below 100 the tens digit is added.
         if (iCurCombo < 10)
         {
-            SetComboImangeAlpha(255f, 0f, 0f, 255f);
+            SetComboImageAlpha(255f, 0f, 0f, 255f);
         }
         else if (iCurCombo < 100)
         {
-            SetComboImangeAlpha(255f, 255f, 0f, 255f);
+            SetComboImageAlpha(255f, 255f, 0f, 255f);
         }
         else if (iCurCombo >= 100)
         {
-            SetComboImangeAlpha(255f, 255f, 255f, 255f);
+            SetComboImageAlpha(255f, 255f, 255f, 255f);
         }
     }
-    void SetComboImange(Image iamge, int ImageNum)
+    void SetComboImage(Image image, int ImageNum)
     {
-        iamge.sprite = ComboSprite[ImageNum];
-        iamge.type = Image.Type.Simple;
-        iamge.SetNativeSize();
+        image.sprite = ComboSprite[ImageNum];
+        image.type = Image.Type.Simple;
+        image.SetNativeSize();
     }
-    void SetComboImangeAlpha(float Digit, float Ten, float Hundred, float Text)
+    void SetComboImageAlpha(float Digit, float Ten, float Hundred, float Text)
     {
         DigitImg.color = new Color(255, 255, 255, Digit);
         TenImg.color = new Color(255, 255, 255, Ten);
