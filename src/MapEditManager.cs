@@ -1370,7 +1370,7 @@ public class MapEditManager : MonoBehaviour {
 
         if(check == false)
         {
-            System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(path + "/Data");
+            System.IO.Directory.CreateDirectory(path + "/Data");
         }
 
     }

@@ -230,14 +230,14 @@ public class MenuManager : MonoBehaviour {
                 PlayerPrefs.SetString("HandMode", "LeftHand");
                 GameInfo.savedata.HanMode = "LeftHand";
                 UI_Image[2].color = new Color(1, 1, 1, 1);
-                UI_Image[3].color = new Color(1, 1, 1, 0.50980395f);
+                UI_Image[3].color = new Color(1, 1, 1, 130.0f / 255.0f);
                 break;
             case 5: //RightHand
                 IgaworksUnityAOS.IgaworksUnityPluginAOS.Adbrix.retention("ModerightHand");
                 PlayerPrefs.SetString("HandMode", "RightHand");
                 GameInfo.savedata.HanMode = "RightHand";
                 UI_Image[3].color = new Color(1, 1, 1, 1);
-                UI_Image[2].color = new Color(1, 1, 1, 0.50980395f);
+                UI_Image[2].color = new Color(1, 1, 1, 130.0f / 255.0f);
                 break;
             case 6: //sound
                 if (GameInfo.savedata.Sound == "On")

@@ -103,8 +103,7 @@ public class PlayerMove : MonoBehaviour {
 			}
 		}
 		if (!bWallCheckSwitch && !bSlidingSwitch) {
-			Vector2 vec = Vector2.right;
-			transform.Translate (vec * fMoveSpeed * Time.deltaTime);
+			transform.Translate (Vector2.right * fMoveSpeed * Time.deltaTime);
 		}
 		if (bSlidingSwitch && !bWallCheckSwitch) {
 			fMoveSpeed = 50;//유체 내에서 빠른지 느린지 시각적으로 보여주는 부분
@@ -139,8 +138,7 @@ public class PlayerMove : MonoBehaviour {
 
 	private void DoSwim () {//수영하는 정책
 
-		Vector2 vec = Vector2.right;
-		transform.Translate (vec * fSwimSpeed * Time.deltaTime);
+		transform.Translate (Vector2.right * fSwimSpeed * Time.deltaTime);
 		PlayerAnim.SetBool ("SwimOn", true);
 		if (Input.GetKey (KeyCode.Space)||bJumpTouch) {
 			fSwimUpPower += 0.5f;

@@ -25,8 +25,7 @@ public class StageSelectButton : MonoBehaviour
         btn_Image = gameObject.GetComponent<Image>();
         for (int i = 0; i <= 2; i++)
         {
-            int num = i + 1;
-            star_Image[i] = gameObject.transform.Find("Star" + num).GetComponent<Image>();
+            star_Image[i] = gameObject.transform.Find("Star" + (i + 1)).GetComponent<Image>();
         }
     }
 

@@ -48,7 +48,7 @@ public class TutorialBlock : MonoBehaviour
       {
          // After the fade-in, one channel drops 2 per second from 1 to this threshold, which takes
          // about 0.3 s. The last step can land up to 2 * deltaTime below it.
-         if(colorDensity>=0.3921568627450980392156862745098f)
+         if(colorDensity>=100.0f/255.0f)
          {
             colorDensity-=2.0f*Time.deltaTime;
             switch(blockColor)
